@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Threading;
 using FentaVia.MF232Comm;
-using FentaVia.FileParser;
 using ResetDialogWindow;
 
 

@@ -778,22 +778,26 @@ namespace Factory
 
         private void SetFactoryUserText(TextBox tb, string text)
         {
-
-            // Meter events arrive on the meter's thread or on GetParameters' thread, not the UI
-            // thread. This method re-enters itself through Invoke so the Text assignment always
-            // runs on the thread that owns the box.
-            if (tb.InvokeRequired)
+            try
             {
-                FactoryTextBoxCallback d = new FactoryTextBoxCallback(SetFactoryUserText);
-                // Invoke blocks the calling thread until the UI thread has run the update. If the
-                // UI thread is waiting on that same thread, the two deadlock.
-                Invoke(d, new object[] { tb, text });
+                // Meter events arrive on the meter's thread or on GetParameters' thread, not the UI
+                // thread. This method re-enters itself through Invoke so the Text assignment always
+                // runs on the thread that owns the box.
+                if (tb.InvokeRequired)
+                {
+                    FactoryTextBoxCallback d = new FactoryTextBoxCallback(SetFactoryUserText);
+                    // Invoke blocks the calling thread until the UI thread has run the update. If the
+                    // UI thread is waiting on that same thread, the two deadlock.
+                    Invoke(d, new object[] { tb, text });
+                }
+                else
+                {
+                    tb.Text = text;
+                }
             }
-            else
+            catch (Exception)
             {
-                tb.Text = text;
             }
-           
         }
 
     }

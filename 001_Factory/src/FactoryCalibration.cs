@@ -206,9 +206,8 @@ namespace Factory
             else
                 SetFactoryBoxText(flowBox[pointIndex], "   NA");
 
-            // The raw value is kept even for points beyond the count, so GasShow later shows the
-            // stored text rather than "   NA" for those slots.
-            gas[gasIndex].Flow[pointIndex] = e.Data.Substring(2);
+            // Points beyond the count are kept as "   NA" too, so GasShow shows them the same way.
+            gas[gasIndex].Flow[pointIndex] = (Convert.ToInt32(gas[gasIndex].Points) > pointIndex) ? e.Data.Substring(2) : "   NA";
         }
 
 
@@ -222,7 +221,7 @@ namespace Factory
             else
                 SetFactoryBoxText(diffBox[pointIndex], "   NA");
 
-            gas[gasIndex].Diff[pointIndex] = e.Data.Substring(2);
+            gas[gasIndex].Diff[pointIndex] = (Convert.ToInt32(gas[gasIndex].Points) > pointIndex) ? e.Data.Substring(2) : "   NA";
         }
 
 
@@ -299,41 +298,59 @@ namespace Factory
         /// </summary>
         private void SetFactoryBoxText(TextBox tb, string text)
         {
-            if (tb.InvokeRequired)
+            try
             {
-                object[] o = { tb, text };
-                // The same method is invoked again on the UI thread, where InvokeRequired is false
-                // and the else branch runs.
-                Invoke(new FactoryTextBoxCallback(SetFactoryBoxText), o);
+                if (tb.InvokeRequired)
+                {
+                    object[] o = { tb, text };
+                    // The same method is invoked again on the UI thread, where InvokeRequired is false
+                    // and the else branch runs.
+                    Invoke(new FactoryTextBoxCallback(SetFactoryBoxText), o);
+                }
+                else
+                {
+                    tb.Text = text;
+                }
             }
-            else
+            catch (Exception)
             {
-                tb.Text = text;
             }
         }
         private void SetComboBoxText(ComboBox combo, string text)
         {
-            if (combo.InvokeRequired)
+            try
             {
-                object[] o = { combo, text };
-                Invoke(new FactoryComboBoxCallback(SetComboBoxText), o);
+                if (combo.InvokeRequired)
+                {
+                    object[] o = { combo, text };
+                    Invoke(new FactoryComboBoxCallback(SetComboBoxText), o);
+                }
+                else
+                {
+                    combo.Text = text;
+                }
             }
-            else
+            catch (Exception)
             {
-                combo.Text = text;
             }
         }
         private void SetComboBoxItemText(ComboBox combo, string text, int index)
         {
-            if (combo.InvokeRequired)
+            try
             {
-                object[] o = { combo, text, index };
-                Invoke(new FactoryComboBoxItemCallback(SetComboBoxItemText), o);
+                if (combo.InvokeRequired)
+                {
+                    object[] o = { combo, text, index };
+                    Invoke(new FactoryComboBoxItemCallback(SetComboBoxItemText), o);
+                }
+                else
+                {
+                    // index must already exist in Items; the designer adds exactly ten, one per gas.
+                    combo.Items[index] = text;
+                }
             }
-            else
+            catch (Exception)
             {
-                // index must already exist in Items; the designer adds exactly ten, one per gas.
-                combo.Items[index] = text;
             }
         }
         #endregion

@@ -74,10 +74,10 @@ namespace Factory
 		private void meter_FactoryGasIndexEvent(object sender, MF232.MeterEventArgs e)
 		{
 			// The index reply triggers the name read, so the gas name is only requested after the
-			// meter has answered with its index; the index is passed back as the argument of that
-			// read.
+			// meter has answered with its index. The factory index counts from 1 and the name read
+			// takes the gas digit from 0, so the index less one is passed as its argument.
 			gasIndex = e.Data;
-			meter.ReadFactoryMeter("Gasn", gasIndex);
+			meter.ReadFactoryMeter("Gasn", (Convert.ToInt32(gasIndex) - 1).ToString());
 		}
 
 		/// <summary>
@@ -136,28 +136,40 @@ namespace Factory
 		/// </summary>
 		private void SetFactoryUserText(TextBox tb, string text)
 		{
-			if (tb.InvokeRequired)
+			try
 			{
-				FactoryTextBoxCallback d = new FactoryTextBoxCallback(SetFactoryUserText);
-				this.Invoke(d, new object[] {tb, text});
+				if (tb.InvokeRequired)
+				{
+					FactoryTextBoxCallback d = new FactoryTextBoxCallback(SetFactoryUserText);
+					this.Invoke(d, new object[] {tb, text});
+				}
+				else
+				{
+					tb.Text = text;
+				}
 			}
-			else
+			catch (Exception)
 			{
-				tb.Text = text;
 			}
 		}
 
 		private delegate void FactoryComboBoxCallback(ComboBox combo, string text);
 		private void SetComboBoxText(ComboBox combo, string text)
 		{
-			if (combo.InvokeRequired)
+			try
 			{
-				FactoryComboBoxCallback d = new FactoryComboBoxCallback(SetComboBoxText);
-				this.Invoke(d, new object[] {combo, text});
+				if (combo.InvokeRequired)
+				{
+					FactoryComboBoxCallback d = new FactoryComboBoxCallback(SetComboBoxText);
+					this.Invoke(d, new object[] {combo, text});
+				}
+				else
+				{
+					combo.Text = text;
+				}
 			}
-			else
+			catch (Exception)
 			{
-				combo.Text = text;
 			}
 		}
 

@@ -108,14 +108,20 @@ namespace Factory
 		/// </summary>
 		private void SetFactoryUserText(TextBox tb, string text)
 		{
-			if (tb.InvokeRequired)
+			try
 			{
-				FactoryTextBoxCallback d = new FactoryTextBoxCallback(SetFactoryUserText);
-				this.Invoke(d, new object[] {tb, text});
+				if (tb.InvokeRequired)
+				{
+					FactoryTextBoxCallback d = new FactoryTextBoxCallback(SetFactoryUserText);
+					this.Invoke(d, new object[] {tb, text});
+				}
+				else
+				{
+					tb.Text = text;
+				}
 			}
-			else
+			catch (System.Exception)
 			{
-				tb.Text = text;
 			}
 		}
 

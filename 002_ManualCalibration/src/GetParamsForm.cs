@@ -459,18 +459,26 @@ namespace Manual_Calibration
         }
 
         /// <summary>
-        /// Closes on the UI thread. Invoke blocks the meter's thread until Close has finished.
+        /// Closes on the UI thread. Invoke blocks the meter's thread until Close has finished. The
+        /// handlers stay on the meter after the window closes, so later frames still call this;
+        /// an Invoke on the closed window throws under Mono and is ignored, as in SetParamName.
         /// </summary>
         private void FormClose()
         {
-            if (this.InvokeRequired)
+            try
             {
-				FormCloseCallback d = new FormCloseCallback(FormClose);
-                this.Invoke(d, new object[] {});				
+                if (this.InvokeRequired)
+                {
+                    FormCloseCallback d = new FormCloseCallback(FormClose);
+                    this.Invoke(d, new object[] {});
+                }
+                else
+                {
+                    Close();
+                }
             }
-            else
+            catch (Exception)
             {
-                Close();                    
             }
         }
         private delegate void FormCloseCallback();

@@ -37,7 +37,10 @@ namespace Manual_Calibration
         public SmartTrak2()
         {
             InitializeComponent();
-            string verString = this.ProductVersion;
+            // The product version is read as .NET's ProductVersion reads it; Mono's looks for an
+            // attribute the compiler does not emit and always answers 1.0.0.0.
+            string verString = ((System.Reflection.AssemblyInformationalVersionAttribute)Attribute.GetCustomAttribute(
+                GetType().Assembly, typeof(System.Reflection.AssemblyInformationalVersionAttribute))).InformationalVersion;
             string[] ver = verString.Split('.');
             string titleString = this.ProductName +" ";
             titleString = titleString + "ver " + ver[0] + "." + ver[1] + ver[2];
@@ -611,7 +614,7 @@ namespace Manual_Calibration
 
         void meter_In20ZeroEvent(object sender, MF232.MeterEventArgs e)
         {
-            mp.Analog.InFourZero = e.Data;
+            mp.Analog.InTwentyZero = e.Data;
         }
 
         void meter_In4ZeroEvent(object sender, MF232.MeterEventArgs e)

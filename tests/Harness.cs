@@ -104,7 +104,9 @@ namespace Tests
 
         public void Dispose()
         {
-            try { Do(() => Form.Close()); } catch (Exception) { }
+            // The windows it opened close with it, so a later test does not find them.
+            try { Do(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close(); }); }
+            catch (Exception) { }
             thread.Join(10000);
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using FentaVia.MF232Comm;
 using Xunit;
 
@@ -73,20 +74,96 @@ namespace Tests
             Assert.Equal(crc, meter.GetCRC(text));
         }
 
-        [Fact]
-        public void ReplyWithABrokenCrcArrivesAsERRR()
+        /// <summary>The far end of the line, played by the test: it takes what the link sends and
+        /// sends it frames of its own.</summary>
+        private sealed class Line : IDisposable
         {
-            TcpListener peer = new TcpListener(IPAddress.Loopback, 0);
-            peer.Start();
-            meter.Open("127.0.0.1:" + ((IPEndPoint)peer.LocalEndpoint).Port);
-            using (TcpClient client = peer.AcceptTcpClient())
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            private TcpClient client;
+
+            public Line(Action<string> open)
+            {
+                listener.Start();
+                open("127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+                client = listener.AcceptTcpClient();
+                client.ReceiveTimeout = 10000;
+            }
+
+            public void Write(byte[] bytes) { client.GetStream().Write(bytes, 0, bytes.Length); }
+
+            /// <summary>Sends the text as a frame with its CRC and carriage return.</summary>
+            public void Send(string text)
+            {
+                byte[] frame = Encoding.ASCII.GetBytes(text + "\0\0\r");
+                int crc = MeterStandIn.Program.Crc(frame, text.Length);
+                frame[text.Length] = (byte)(crc >> 8);
+                frame[text.Length + 1] = (byte)crc;
+                Write(frame);
+            }
+
+            /// <summary>Reads the next frame the link sent, without its CRC and carriage return.</summary>
+            public string Receive()
+            {
+                StringBuilder frame = new StringBuilder();
+                int b;
+                while ((b = client.GetStream().ReadByte()) != 13)
+                    frame.Append((char)b);
+                return frame.ToString(0, frame.Length - 2);
+            }
+
+            public void Dispose()
+            {
+                client.Close();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void FramesFromTheLineReachTheirEvents()
+        {
+            using (Line line = new Line(meter.Open))
             {
                 MF232.MeterEventArgs got = Next(d => meter.MessageEvent += d, () =>
-                    client.GetStream().Write(new byte[] { (byte)'V', (byte)'e', (byte)'r', (byte)'n', (byte)'2', 0x12, 0x34, 13 }, 0, 8));
+                    line.Write(new byte[] { (byte)'V', (byte)'e', (byte)'r', (byte)'n', (byte)'2', 0x12, 0x34, 13 }));
                 Assert.Equal("ERRR", got.Header);
                 Assert.Equal("", got.Data);
+
+                Assert.Equal("Rstc", Next(d => meter.ResetTCEvent += d, () => line.Send("Rstc")).Header);
+
+                // A frame whose carriage return is the 128th byte still fits the buffer.
+                string version = new string('9', 121);
+                Assert.Equal(version, Next(d => meter.VersionNumberEvent += d, () => line.Send("Vern" + version)).Data);
             }
-            peer.Stop();
+        }
+
+        [Fact]
+        public void ReopeningClosingAndDisposingReleaseTheOldLink()
+        {
+            MF232 mf = Ui.Get<MF232>(meter, "mf");
+            using (Line first = new Line(meter.Open))
+            {
+                // Commands still queued when the port closes are not sent after it opens again.
+                for (int i = 0; i < 5; i++)
+                    meter.ReadMeter("Vern", "");
+                meter.Close();
+            }
+            using (Line second = new Line(meter.Open))
+            {
+                meter.ReadMeter("Srnm", "");
+                Assert.Equal("?Srnm", second.Receive());
+
+                // Opening an open port ends the threads that served it.
+                System.Threading.Thread receiver = Ui.Get<System.Threading.Thread>(mf, "ReceiveQueueThread");
+                using (Line third = new Line(meter.Open))
+                    Ui.Until(() => !receiver.IsAlive, "the old receive thread to end");
+            }
+
+            MF232 link = new MF232();
+            using (Line line = new Line(link.Open))
+            {
+                link.Dispose();
+                Assert.False(link.IsOpen);
+            }
         }
     }
 }

@@ -175,14 +175,15 @@ namespace FentaVia.MF232Comm
         /// <summary>
         /// Builds a stamp from the local clock and sends it with the "~" prefix used for this
         /// command. The parts are joined without padding or separators, so the length varies. For
-        /// example day 5, hour 9, minute 3, second 7 and millisecond 42 give "59" "3" "7" "42"
-        /// after the year, while two-digit parts give a longer stamp.
+        /// example month 1, day 5, hour 9, minute 3, second 7 and millisecond 42 give "15" "9" "3"
+        /// "7" "42" after the year, while two-digit parts give a longer stamp.
         /// </summary>
         public void WriteManufacturingNumber()
         {
             // DateTime.Now is read once so that every part comes from the same instant.
             DateTime dt = DateTime.Now;
             string stamp = dt.Year.ToString();
+            stamp += dt.Month.ToString();
             stamp += dt.Day.ToString();
             stamp += dt.Hour.ToString();
             stamp += dt.Minute.ToString();
@@ -315,6 +316,9 @@ namespace FentaVia.MF232Comm
                     break;
                 case CMNDS.RESET_FACTORY:
                     OnResetFactoryEvent(meArgs);
+                    break;
+                case CMNDS.RESET_TEMPCOMP:
+                    OnResetTCEvent(meArgs);
                     break;
                 case CMNDS.RESET_CALI:
                     OnResetCaliEvent(meArgs);

@@ -99,8 +99,9 @@ namespace FentaVia.MF232Comm
                         okMessage = true;
                     rxBufP++;
                     // Once 128 bytes arrive without a carriage return, the partial frame is
-                    // dropped and the port input is discarded so the next frame starts cleanly.
-                    if (rxBufP > RX_BUFFER_SIZE - 1)
+                    // dropped and the port input is discarded so the next frame starts cleanly. A
+                    // frame whose carriage return is the 128th byte is complete and kept.
+                    if (!okMessage && rxBufP > RX_BUFFER_SIZE - 1)
                     {
                         rxBufP = 0;
                         mPort.DiscardInBuffer();
@@ -124,7 +125,7 @@ namespace FentaVia.MF232Comm
                     // continues on the next DataReceived event.
                     rxBufP = 0;
 
-                    mReceiveQueue.Enqueue(msg);
+                    lock (mReceiveQueue) mReceiveQueue.Enqueue(msg);
                     // Wakes the receive thread, which drains every queued message, so several
                     // frames may be handled after one signal.
                     messageEvent.Set();
@@ -138,6 +139,9 @@ namespace FentaVia.MF232Comm
                 SendQueueThread.Abort();
             if (ReceiveQueueThread != null)
                 ReceiveQueueThread.Abort();
+            // The port is released as well, so the OS port is free again.
+            if (mPort.IsOpen)
+                mPort.Close();
         }
 
         #region prop
@@ -214,6 +218,8 @@ namespace FentaVia.MF232Comm
                 SendQueueThread.Abort();
                 ReceiveQueueThread.Abort();
             }
+            lock (mSendQueue) mSendQueue.Clear();
+            lock (mReceiveQueue) mReceiveQueue.Clear();
 
             if (mPort.IsOpen)
                 mPort.Close();
@@ -228,9 +234,9 @@ namespace FentaVia.MF232Comm
         {
             try
             {
-                // Reopening an open port first closes it, which ends the old send thread's loop
-                // since it checks IsOpen.
-                if (mPort.IsOpen) mPort.Close();
+                // Reopening an open port first closes it as Close does, which ends the old send and
+                // receive threads, so only the threads started below serve the port.
+                Close();
 
                 mPort.PortName = nName;
                 // A threshold of 1 raises DataReceived for every byte, so frames are assembled as
@@ -264,9 +270,12 @@ namespace FentaVia.MF232Comm
             while (((MF232)mf232).mPort.IsOpen)
             {
                 int waitTime = 100;
-                if (((MF232)mf232).mSendQueue.Count > 0)
+                byte[] sendMessage = null;
+                lock (((MF232)mf232).mSendQueue)
+                    if (((MF232)mf232).mSendQueue.Count > 0)
+                        sendMessage = ((MF232)mf232).mSendQueue.Dequeue();
+                if (sendMessage != null)
                 {
-                    byte[] sendMessage = ((MF232)mf232).mSendQueue.Dequeue();
                     ((MF232)mf232).mPort.Write(sendMessage, 0, sendMessage.Length);
                     try
                     {
@@ -296,7 +305,7 @@ namespace FentaVia.MF232Comm
 
                 while (mSII.mReceiveQueue.Count > 0)
                 {
-                    mSII.queuedMessage = mSII.mReceiveQueue.Dequeue();
+                    lock (mSII.mReceiveQueue) mSII.queuedMessage = mSII.mReceiveQueue.Dequeue();
                     mSII.mMeterEventArgs = mSII.ParseMessage(mSII.queuedMessage);
 
                     // update header, data, CRC properties
@@ -488,7 +497,7 @@ namespace FentaVia.MF232Comm
             sendMessage[sendMessage.Length - 1] = (byte)13;
 
             //  Enqueue message            
-            mSendQueue.Enqueue(sendMessage);
+            lock (mSendQueue) mSendQueue.Enqueue(sendMessage);
 
         }
 

@@ -79,6 +79,8 @@ namespace Tests
             Assert.Equal("Automatic", ui.Text(Get<ComboBox>("valveComboBox")));
             Assert.Equal("Pilot/RS232", ui.Text(Get<Label>("setpointSourceDisplay")));
             Assert.True(ui.Do(() => Get<TextBox>("setpointBox").Enabled));
+            Assert.Equal("4.002", Mp.Analog.InFourZero);
+            Assert.Equal("0.003", Mp.Analog.InTwentyZero);
 
             // A meter without a valve disables the controller-only controls.
             Meter.SendMeter("~TYPE", "Meter");
@@ -122,6 +124,12 @@ namespace Tests
             Assert.Equal("4-20ma", ui.Text(Get<Label>("setpointSourceDisplay")));
             // The closed valve stops the flow.
             Ui.Until(() => ui.Text(Get<Label>("flowDisplay")) == "0.000", "flow with the valve closed");
+
+            // A valve report by name is kept as the valve's name; its index stays as reported.
+            typeof(Meter).GetMethod("OnValveEvent", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Meter, new object[] { new MF232.MeterEventArgs("Vset", "Purge", new byte[2]) });
+            Assert.Equal("Purge", Mp.User.Valve);
+            Assert.Equal("1", Mp.User.ValveIndex);
         }
 
         [Fact]
@@ -142,6 +150,8 @@ namespace Tests
         {
             Click("getParametersToolStripMenuItem");
             Assert.Empty(ui.Do(() => Application.OpenForms.OfType<GetParamsForm>().ToList()));
+            // Made without a port, the window closes itself once shown.
+            Assert.Equal(DialogResult.Cancel, ui.Do(() => new GetParamsForm(Meter).ShowDialog()));
         }
 
         [Fact]

@@ -26,7 +26,7 @@ namespace Manual_Calibration
 
         /// <summary>
         /// The meter must already be constructed. If its port is not open, no commands are sent and
-        /// the window closes itself straight away.
+        /// the window closes itself as soon as it loads.
         /// </summary>
         public GetParamsForm(Meter ccm)
 		{
@@ -105,7 +105,8 @@ namespace Manual_Calibration
 				meter.ReadMeter("Sync", "");
 			}
 			else
-				Close();
+				// Closing before the window has a handle would dispose it, and Show would then throw.
+				Load += delegate { Close(); };
 		}
         private void meter_Measured5ZeroEvent(object sender, MF232.MeterEventArgs e)
         {

@@ -848,7 +848,7 @@ namespace Manual_Calibration
         void meter_ValveEvent(object sender, MF232.MeterEventArgs e)
         {
             int valveIndex = ValveStringToIndex(e.Data);
-            mp.User.ValveIndex = e.Data;
+            mp.User.Valve = e.Data;
             
             try
             {
@@ -1136,6 +1136,7 @@ namespace Manual_Calibration
             mp.User.Flow = parts[0];
             mp.User.Setpoint = parts[1];
 
+            comCount++;
             if (comCount > 999999999)
                 comCount = 0;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Factory;
@@ -50,6 +51,15 @@ namespace Tests
         {
             Click(menuItem);
             return ui.Wait<T>();
+        }
+
+        /// <summary>Closes every window and checks that the meter holds none of them.</summary>
+        private void CloseAll()
+        {
+            ui.Dispose();
+            Assert.Empty(typeof(Meter).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Select(f => f.GetValue(meter)).OfType<MeterDelegate>()
+                .SelectMany(d => d.GetInvocationList()).Select(d => d.Target).OfType<Form>());
         }
 
         [Fact]
@@ -130,7 +140,7 @@ namespace Tests
             Assert.Equal("sl/m", ui.Text(Ui.Get<ComboBox>(user, "unitsComboBox")));
             Assert.Equal("Automatic", ui.Text(Ui.Get<ComboBox>(user, "valveComboBox")));
 
-            // A closed window's handlers still receive the values read again by the next one.
+            // A closed window lets go of the meter; the next one reads the values again.
             for (int run = 0; run < 2; run++)
             {
                 FactoryTune tune = Open<FactoryTune>("tuneToolStripMenuItem");
@@ -148,6 +158,7 @@ namespace Tests
             FactorySettings settings = Open<FactorySettings>("factoryToolStripMenuItem");
             Ui.Until(() => ui.Text(Ui.Get<TextBox>(settings, "passFailBox")) == "Pass", "factory identity");
             Assert.Equal("ST-000123", ui.Text(Ui.Get<TextBox>(settings, "serialNumberBox")));
+            CloseAll();
         }
 
         [Fact]
@@ -170,6 +181,7 @@ namespace Tests
                                  "0.000", "1.250", "2.500", "3.750", "5.000", "NA", "NA", "NA", "NA", "NA" }, shown);
             Assert.Equal("1.000", ui.Text(Ui.Get<TextBox>(calibration, "gasKFactorBox")));
             Assert.Equal("10.000", ui.Text(Ui.Get<TextBox>(calibration, "gasFullScaleBox")));
+            CloseAll();
         }
     }
 }

@@ -48,8 +48,8 @@ namespace Factory{
                 factoryWriteButton.Enabled = false;
             }
             meter = ccm;
-            // Handlers are added here and never removed in Dispose, so the meter keeps a reference
-            // to this form after it closes.
+            // Handlers are added here and removed in Dispose, so the meter lets go of this form
+            // once it closes.
             meter.VersionNumberEvent     += new MeterDelegate(meter_VersionNumberEvent);
             meter.SerialNumberEvent      += new MeterDelegate(meter_SerialNumberEvent);
             meter.ManufactureNumberEvent += new MeterDelegate(meter_ManufactureNumberEvent);
@@ -228,6 +228,8 @@ namespace Factory{
                 meter.ReadMeter("Rsfy", "");
             }
             resetDialog.Close();
+            // A modal window is not disposed by Close, so its handle is released here.
+            resetDialog.Dispose();
         }
 
         /// <summary>
@@ -371,6 +373,15 @@ namespace Factory{
             if (disposing && components != null){
                 components.Dispose();
             }
+            // The meter outlives this window, so its handlers are taken off; a closed window would
+            // otherwise be kept alive and still be called on the meter's thread.
+            meter.VersionNumberEvent -= new MeterDelegate(meter_VersionNumberEvent);
+            meter.SerialNumberEvent -= new MeterDelegate(meter_SerialNumberEvent);
+            meter.ManufactureNumberEvent -= new MeterDelegate(meter_ManufactureNumberEvent);
+            meter.DateEvent -= new MeterDelegate(meter_DateEvent);
+            meter.PassFailEvent -= new MeterDelegate(meter_PassFailEvent);
+            meter.TypeEvent -= new MeterDelegate(meter_TypeEvent);
+            meter.MarkEvent -= new MeterDelegate(meter_MarkEvent);
             base.Dispose(disposing);
         }
 

@@ -72,6 +72,32 @@ namespace Factory
             {
                 components.Dispose();
             }
+            // The meter outlives this window, so its handlers are taken off; a closed window would
+            // otherwise be kept alive and still be called on the meter's thread.
+            meter.FactoryOut10SpanEvent -= new MeterDelegate(meter_FactoryOut10SpanEvent);
+            meter.FactoryOut10ZeroEvent -= new MeterDelegate(meter_FactoryOut10ZeroEvent);
+            meter.FactoryOut1ZeroEvent -= new MeterDelegate(meter_FactoryOut1ZeroEvent);
+            meter.FactoryOut20SpanEvent -= new MeterDelegate(meter_FactoryOut20SpanEvent);
+            meter.FactoryOut20ZeroEvent -= new MeterDelegate(meter_FactoryOut20ZeroEvent);
+            meter.FactoryOut4ZeroEvent -= new MeterDelegate(meter_FactoryOut4ZeroEvent);
+            meter.FactoryOut5SpanEvent -= new MeterDelegate(meter_FactoryOut5SpanEvent);
+            meter.FactoryOut5ZeroEvent -= new MeterDelegate(meter_FactoryOut5ZeroEvent);
+            meter.FactoryIn10SpanEvent -= new MeterDelegate(meter_FactoryIn10SpanEvent);
+            meter.FactoryIn10ZeroEvent -= new MeterDelegate(meter_FactoryIn10ZeroEvent);
+            meter.FactoryIn1ZeroEvent -= new MeterDelegate(meter_FactoryIn1ZeroEvent);
+            meter.FactoryIn20SpanEvent -= new MeterDelegate(meter_FactoryIn20SpanEvent);
+            meter.FactoryIn20ZeroEvent -= new MeterDelegate(meter_FactoryIn20ZeroEvent);
+            meter.FactoryIn4ZeroEvent -= new MeterDelegate(meter_FactoryIn4ZeroEvent);
+            meter.FactoryIn5SpanEvent -= new MeterDelegate(meter_FactoryIn5SpanEvent);
+            meter.FactoryIn5ZeroEvent -= new MeterDelegate(meter_FactoryIn5ZeroEvent);
+            meter.FactoryMeasured10SpanEvent -= new MeterDelegate(meter_FactoryMeasured10SpanEvent);
+            meter.FactoryMeasured10ZeroEvent -= new MeterDelegate(meter_FactoryMeasured10ZeroEvent);
+            meter.FactoryMeasured1ZeroEvent -= new MeterDelegate(meter_FactoryMeasured1ZeroEvent);
+            meter.FactoryMeasured20SpanEvent -= new MeterDelegate(meter_FactoryMeasured20SpanEvent);
+            meter.FactoryMeasured20ZeroEvent -= new MeterDelegate(meter_FactoryMeasured20ZeroEvent);
+            meter.FactoryMeasured4ZeroEvent -= new MeterDelegate(meter_FactoryMeasured4ZeroEvent);
+            meter.FactoryMeasured5SpanEvent -= new MeterDelegate(meter_FactoryMeasured5SpanEvent);
+            meter.FactoryMeasured5ZeroEvent -= new MeterDelegate(meter_FactoryMeasured5ZeroEvent);
             base.Dispose(disposing);
         }
 
@@ -552,8 +578,8 @@ namespace Factory
   
             InitializeComponent();
 
-            // Handlers are attached to a Meter the caller owns. Nothing shown detaches them, so
-            // the meter keeps referring to this form after it closes.
+            // Handlers are attached to a Meter the caller owns; Dispose detaches them, so the
+            // meter lets go of this form once it closes.
             meter.FactoryOut10SpanEvent += new MeterDelegate(meter_FactoryOut10SpanEvent);
             meter.FactoryOut10ZeroEvent += new MeterDelegate(meter_FactoryOut10ZeroEvent);
             meter.FactoryOut1ZeroEvent += new MeterDelegate(meter_FactoryOut1ZeroEvent);
@@ -582,7 +608,9 @@ namespace Factory
             // The thread is started only after InitializeComponent and every event subscription
             // above. Replies that arrived earlier would find no handler or no text boxes.
             MeterCommandList = new Thread(new ThreadStart(GetParameters));
-            MeterCommandList.Start();
+            // Started once the window loads: its handle then exists, so replies are marshalled onto
+            // the window's thread and not set from the meter's.
+            Load += delegate { MeterCommandList.Start(); };
         }
 
  

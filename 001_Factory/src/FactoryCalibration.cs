@@ -376,6 +376,18 @@ namespace Factory
             {
                 components.Dispose();
             }
+            // The meter outlives this window, so its handlers are taken off; a closed window would
+            // otherwise be kept alive and still be called on the meter's thread.
+            meter.FactoryGasDensityEvent -= new MeterDelegate(meter_FactoryGasDensityEvent);
+            meter.FactoryGasFullScaleEvent -= new MeterDelegate(meter_FactoryGasFullScaleEvent);
+            meter.FactoryGasIndexEvent -= new MeterDelegate(meter_FactoryGasIndexEvent);
+            meter.FactoryGasKFactorEvent -= new MeterDelegate(meter_FactoryGasKFactorEvent);
+            meter.FactoryGasNameEvent -= new MeterDelegate(meter_FactoryGasNameEvent);
+            meter.FactoryGasPointsEvent -= new MeterDelegate(meter_FactoryGasPointsEvent);
+            meter.FactoryGasSpanEvent -= new MeterDelegate(meter_FactoryGasSpanEvent);
+            meter.FactoryGasZeroEvent -= new MeterDelegate(meter_FactoryGasZeroEvent);
+            meter.FactoryCaliDiffDataEvent -= new MeterDelegate(meter_FactoryCaliDiffDataEvent);
+            meter.FactoryCaliFlowDataEvent -= new MeterDelegate(meter_FactoryCaliFlowDataEvent);
             base.Dispose(disposing);
         }
 

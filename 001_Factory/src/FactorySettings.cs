@@ -35,7 +35,9 @@ namespace Factory
 			meter.FactoryTypeEvent += new MeterDelegate(meter_FactoryTypeEvent);
 			meter.FactoryPassFailEvent += new MeterDelegate(meter_FactoryPassFailEvent);
 			MeterCommandList = new Thread(new ThreadStart(GetParameters));
-			MeterCommandList.Start();
+			// Started once the window loads: its handle then exists, so replies are marshalled onto
+			// the window's thread and not set from the meter's.
+			Load += delegate { MeterCommandList.Start(); };
 		}
 
 		private void GetParameters()
@@ -96,6 +98,21 @@ namespace Factory
 			catch (Exception)
 			{
 			}
+		}
+
+		/// <summary>
+		/// The meter outlives this window, so its handlers are taken off; a closed window would
+		/// otherwise be kept alive and still be called on the meter's thread.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			meter.FactoryVersionNumberEvent -= new MeterDelegate(meter_FactoryVersionNumberEvent);
+			meter.FactorySerialNumberEvent -= new MeterDelegate(meter_FactorySerialNumberEvent);
+			meter.FactoryManufactureNumberEvent -= new MeterDelegate(meter_FactoryManufactureNumberEvent);
+			meter.FactoryDateEvent -= new MeterDelegate(meter_FactoryDateEvent);
+			meter.FactoryTypeEvent -= new MeterDelegate(meter_FactoryTypeEvent);
+			meter.FactoryPassFailEvent -= new MeterDelegate(meter_FactoryPassFailEvent);
+			base.Dispose(disposing);
 		}
 
 		private TextBox AddBox(string labelText, string name, int y)

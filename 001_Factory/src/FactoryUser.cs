@@ -50,7 +50,9 @@ namespace Factory
 			meter.FactoryGasNameEvent += new MeterDelegate(meter_FactoryGasNameEvent);
 			meter.FactoryGasIndexEvent += new MeterDelegate(meter_FactoryGasIndexEvent);
 			MeterCommandList = new Thread(new ThreadStart(GetParameters));
-			MeterCommandList.Start();
+			// Started once the window loads: its handle then exists, so replies are marshalled onto
+			// the window's thread and not set from the meter's.
+			Load += delegate { MeterCommandList.Start(); };
 		}
 
 		/// <summary>
@@ -182,6 +184,15 @@ namespace Factory
 			{
 				components.Dispose();
 			}
+			// The meter outlives this window, so its handlers are taken off; a closed window would
+			// otherwise be kept alive and still be called on the meter's thread.
+			meter.FactorySetpointEvent -= new MeterDelegate(meter_FactorySetpointEvent);
+			meter.FactorySetpointIndexEvent -= new MeterDelegate(meter_FactorySetpointIndexEvent);
+			meter.FactoryOutputIndexEvent -= new MeterDelegate(meter_FactoryOutputIndexEvent);
+			meter.FactoryUnitIndexEvent -= new MeterDelegate(meter_FactoryUnitIndexEvent);
+			meter.FactoryValveIndexEvent -= new MeterDelegate(meter_FactoryValveIndexEvent);
+			meter.FactoryGasNameEvent -= new MeterDelegate(meter_FactoryGasNameEvent);
+			meter.FactoryGasIndexEvent -= new MeterDelegate(meter_FactoryGasIndexEvent);
 			base.Dispose( disposing );
 		}
 

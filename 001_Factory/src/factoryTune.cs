@@ -48,7 +48,9 @@ namespace Factory
 			meter.FactoryMaxPWM_Event +=new MeterDelegate(meter_FactoryMaxPWM_Event);
 			// The handlers above are attached first so replies to these reads are not missed.
 			MeterCommandList = new Thread(new ThreadStart(GetParameters));
-			MeterCommandList.Start();
+			// Started once the window loads: its handle then exists, so replies are marshalled onto
+			// the window's thread and not set from the meter's.
+			Load += delegate { MeterCommandList.Start(); };
 		}
 
 		/// <summary>
@@ -131,6 +133,15 @@ namespace Factory
 			{
 				components.Dispose();
 			}
+			// The meter outlives this window, so its handlers are taken off; a closed window would
+			// otherwise be kept alive and still be called on the meter's thread.
+			meter.FactoryP_ControlEvent -= new MeterDelegate(meter_FactoryP_ControlEvent);
+			meter.FactoryI_ControlEvent -= new MeterDelegate(meter_FactoryI_ControlEvent);
+			meter.FactoryPredictorEvent -= new MeterDelegate(meter_FactoryPredictorEvent);
+			meter.FactoryBoxCarEvent -= new MeterDelegate(meter_FactoryBoxCarEvent);
+			meter.FactoryPercentCutOffEvent -= new MeterDelegate(meter_FactoryPercentCutOffEvent);
+			meter.FactoryMinPWM_Event -= new MeterDelegate(meter_FactoryMinPWM_Event);
+			meter.FactoryMaxPWM_Event -= new MeterDelegate(meter_FactoryMaxPWM_Event);
 			base.Dispose( disposing );
 		}
 

@@ -219,7 +219,6 @@ namespace FentaVia.MF232Comm
                 ReceiveQueueThread.Abort();
             }
             lock (mSendQueue) mSendQueue.Clear();
-            lock (mReceiveQueue) mReceiveQueue.Clear();
 
             if (mPort.IsOpen)
                 mPort.Close();

@@ -170,7 +170,7 @@ namespace Tests
                 Assert.Contains("Gas3 KFactor=1.395", seen);
                 Assert.Equal("Version  Number=2.51", seen.Last());
             }
-            // Stream frames keep reaching the closed windows' handlers; the program lives on.
+            // The closed windows let go of the meter; stream frames go on and the program lives on.
             System.Threading.Thread.Sleep(1500);
             Assert.True(Meter.IsOpen);
         }

@@ -35,9 +35,9 @@ namespace Manual_Calibration
 
 			InitializeComponent();
 			
-			// Each handler below is attached here and never detached in the code shown. The meter
-			// raises these events from outside the UI thread, which is why SetParamName,
-			// SetParamValue and FormClose marshal back to it.
+			// Each handler below is attached here and detached in Dispose. The meter raises these
+			// events from outside the UI thread, which is why SetParamName, SetParamValue and
+			// FormClose marshal back to it.
 			meter.FlowEvent += new MeterDelegate(meter_FlowEvent);
 			meter.FlowSetpointDacEvent += new MeterDelegate(meter_FlowSetpointDacEvent);
 			meter.SetpointEvent += new MeterDelegate(meter_SetpointEvent);
@@ -460,9 +460,9 @@ namespace Manual_Calibration
         }
 
         /// <summary>
-        /// Closes on the UI thread. Invoke blocks the meter's thread until Close has finished. The
-        /// handlers stay on the meter after the window closes, so later frames still call this;
-        /// an Invoke on the closed window throws under Mono and is ignored, as in SetParamName.
+        /// Closes on the UI thread. Invoke blocks the meter's thread until Close has finished. A
+        /// frame already being handled when the window closes can still call this; an Invoke on
+        /// the closed window throws under Mono and is ignored, as in SetParamName.
         /// </summary>
         private void FormClose()
         {
@@ -535,6 +535,63 @@ namespace Manual_Calibration
             {
                 components.Dispose();
             }
+            // The meter outlives this window, so its handlers are taken off; a closed window would
+            // otherwise be kept alive and still be called on the meter's thread.
+            meter.FlowEvent -= new MeterDelegate(meter_FlowEvent);
+            meter.FlowSetpointDacEvent -= new MeterDelegate(meter_FlowSetpointDacEvent);
+            meter.SetpointEvent -= new MeterDelegate(meter_SetpointEvent);
+            meter.FullScaleEvent -= new MeterDelegate(meter_FullScaleEvent);
+            meter.UnitIndexEvent -= new MeterDelegate(meter_UnitIndexEvent);
+            meter.SetpointIndexEvent -= new MeterDelegate(meter_SetpointIndexEvent);
+            meter.OutputIndexEvent -= new MeterDelegate(meter_OutputIndexEvent);
+            meter.ValveIndexEvent -= new MeterDelegate(meter_ValveIndexEvent);
+            meter.PassWordEvent -= new MeterDelegate(meter_PassWordEvent);
+            meter.GasIndexEvent -= new MeterDelegate(meter_GasIndexEvent);
+            meter.StreamEvent -= new MeterDelegate(meter_StreamEvent);
+            meter.VersionNumberEvent -= new MeterDelegate(meter_VersionNumberEvent);
+            meter.SerialNumberEvent -= new MeterDelegate(meter_SerialNumberEvent);
+            meter.ManufactureNumberEvent -= new MeterDelegate(meter_ManufactureNumberEvent);
+            meter.DateEvent -= new MeterDelegate(meter_DateEvent);
+            meter.TypeEvent -= new MeterDelegate(meter_TypeEvent);
+            meter.SyncEvent -= new MeterDelegate(meter_SyncEvent);
+            meter.TCTemperatureEvent -= new MeterDelegate(meter_TCTemperatureEvent);
+            meter.TCDiffDeltaEvent -= new MeterDelegate(meter_TCDiffDeltaEvent);
+            meter.TCSpanModifierEvent -= new MeterDelegate(meter_TCSpanModifierEvent);
+            meter.TCTotalBVEvent -= new MeterDelegate(meter_TCTotalBVEvent);
+            meter.TCMinMaxEvent -= new MeterDelegate(meter_TCMinMaxEvent);
+            meter.GasNameEvent -= new MeterDelegate(meter_GasNameEvent);
+            meter.GasKFactorEvent -= new MeterDelegate(meter_GasKFactorEvent);
+            meter.GasDensityEvent -= new MeterDelegate(meter_GasDensityEvent);
+            meter.GasZeroEvent -= new MeterDelegate(meter_GasZeroEvent);
+            meter.GasSpanEvent -= new MeterDelegate(meter_GasSpanEvent);
+            meter.GasFullScaleEvent -= new MeterDelegate(meter_GasFullScaleEvent);
+            meter.GasPointsEvent -= new MeterDelegate(meter_GasPointsEvent);
+            meter.CaliDiffDataEvent -= new MeterDelegate(meter_CaliDiffDataEvent);
+            meter.CaliFlowDataEvent -= new MeterDelegate(meter_CaliFlowDataEvent);
+            meter.In10SpanEvent -= new MeterDelegate(meter_In10SpanEvent);
+            meter.In10ZeroEvent -= new MeterDelegate(meter_In10ZeroEvent);
+            meter.In1ZeroEvent -= new MeterDelegate(meter_In1ZeroEvent);
+            meter.In20SpanEvent -= new MeterDelegate(meter_In20SpanEvent);
+            meter.In20ZeroEvent -= new MeterDelegate(meter_In20ZeroEvent);
+            meter.In4ZeroEvent -= new MeterDelegate(meter_In4ZeroEvent);
+            meter.In5SpanEvent -= new MeterDelegate(meter_In5SpanEvent);
+            meter.In5ZeroEvent -= new MeterDelegate(meter_In5ZeroEvent);
+            meter.Out10SpanEvent -= new MeterDelegate(meter_Out10SpanEvent);
+            meter.Out10ZeroEvent -= new MeterDelegate(meter_Out10ZeroEvent);
+            meter.Out1ZeroEvent -= new MeterDelegate(meter_Out1ZeroEvent);
+            meter.Out20SpanEvent -= new MeterDelegate(meter_Out20SpanEvent);
+            meter.Out20ZeroEvent -= new MeterDelegate(meter_Out20ZeroEvent);
+            meter.Out4ZeroEvent -= new MeterDelegate(meter_Out4ZeroEvent);
+            meter.Out5SpanEvent -= new MeterDelegate(meter_Out5SpanEvent);
+            meter.Out5ZeroEvent -= new MeterDelegate(meter_Out5ZeroEvent);
+            meter.Measured10SpanEvent -= new MeterDelegate(meter_Measured10SpanEvent);
+            meter.Measured10ZeroEvent -= new MeterDelegate(meter_Measured10ZeroEvent);
+            meter.Measured1ZeroEvent -= new MeterDelegate(meter_Measured1ZeroEvent);
+            meter.Measured20SpanEvent -= new MeterDelegate(meter_Measured20SpanEvent);
+            meter.Measured20ZeroEvent -= new MeterDelegate(meter_Measured20ZeroEvent);
+            meter.Measured4ZeroEvent -= new MeterDelegate(meter_Measured4ZeroEvent);
+            meter.Measured5SpanEvent -= new MeterDelegate(meter_Measured5SpanEvent);
+            meter.Measured5ZeroEvent -= new MeterDelegate(meter_Measured5ZeroEvent);
             base.Dispose(disposing);
         }
 		

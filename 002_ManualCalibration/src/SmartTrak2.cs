@@ -203,6 +203,8 @@ namespace Manual_Calibration
 
             GetParamsForm getParamsForm = new GetParamsForm(meter);
             getParamsForm.ShowDialog();
+            // A modal window is not disposed by Close, so it is disposed here and lets go of the meter.
+            getParamsForm.Dispose();
                 
            
         }

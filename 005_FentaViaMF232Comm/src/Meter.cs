@@ -31,9 +31,7 @@ namespace FentaVia.MF232Comm
         /// </summary>
         public string GetCRC(string text)
         {
-            uint crc = mf.GetCRC(text);
-            string output = crc.ToString("x4");
-            return output;
+            return mf.GetCRC(text).ToString("x4");
         }
 
         /// <summary>
@@ -524,196 +522,196 @@ namespace FentaVia.MF232Comm
             string data = meterArgs.Data.Substring(4);
             // The unwrapped arguments keep the CRC of the outer reply, so a subscriber sees the
             // checksum of the whole factory message and not one for the inner header and value.
-            MF232.MeterEventArgs atDaRate = new MF232.MeterEventArgs(header, data, meterArgs.CRC);
+            MF232.MeterEventArgs factoryArgs = new MF232.MeterEventArgs(header, data, meterArgs.CRC);
             // The inner header is matched against the same CMNDS strings as ordinary replies but
             // raises the Factory* events, so a factory reading never reaches the ordinary event of
             // the same name.
-            switch (atDaRate.Header)
+            switch (factoryArgs.Header)
             {
                 case CMNDS.SETPOINT:
-                    OnFactorySetpointEvent(atDaRate);
+                    OnFactorySetpointEvent(factoryArgs);
                     break;
                 case CMNDS.UNIT_INDEX:
-                    OnFactoryUnitIndexEvent(atDaRate);
+                    OnFactoryUnitIndexEvent(factoryArgs);
                     break;
                 case CMNDS.SETPOINT_INDEX:
-                    OnFactorySetpointIndexEvent(atDaRate);
+                    OnFactorySetpointIndexEvent(factoryArgs);
                     break;
                 case CMNDS.OUTPUT_INDEX:
-                    OnFactoryOutputIndexEvent(atDaRate);
+                    OnFactoryOutputIndexEvent(factoryArgs);
                     break;
                 case CMNDS.VALVE_INDEX:
-                    OnFactoryValveIndexEvent(atDaRate);
+                    OnFactoryValveIndexEvent(factoryArgs);
                     break;
                 case CMNDS.PASSWORD:
-                    OnFactoryPassWordEvent(atDaRate);
+                    OnFactoryPassWordEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_INDEX:
-                    OnFactoryGasIndexEvent(atDaRate);
+                    OnFactoryGasIndexEvent(factoryArgs);
                     break;
                 case CMNDS.STREAM:
-                    OnFactoryStreamEvent(atDaRate);
+                    OnFactoryStreamEvent(factoryArgs);
                     break;
                 case CMNDS.UNITS:
-                    OnFactoryUnitsEvent(atDaRate);
+                    OnFactoryUnitsEvent(factoryArgs);
                     break;
                 case CMNDS.VERSION_NUMBER:
-                    OnFactoryVersionNumberEvent(atDaRate);
+                    OnFactoryVersionNumberEvent(factoryArgs);
                     break;
                 case CMNDS.SERIAL_NUMBER:
-                    OnFactorySerialNumberEvent(atDaRate);
+                    OnFactorySerialNumberEvent(factoryArgs);
                     break;
                 case CMNDS.MANUFACTURE_NUMBER:
-                    OnFactoryManufactureNumberEvent(atDaRate);
+                    OnFactoryManufactureNumberEvent(factoryArgs);
                     break;
                 case CMNDS.DATE:
-                    OnFactoryDateEvent(atDaRate);
+                    OnFactoryDateEvent(factoryArgs);
                     break;
                 case CMNDS.TYPE:
-                    OnFactoryTypeEvent(atDaRate);
+                    OnFactoryTypeEvent(factoryArgs);
                     break;
                 case CMNDS.PASSFAIL:
-                    OnFactoryPassFailEvent(atDaRate);
+                    OnFactoryPassFailEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_NAME:
-                    OnFactoryGasNameEvent(atDaRate);
+                    OnFactoryGasNameEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_KFACTOR:
-                    OnFactoryGasKFactorEvent(atDaRate);
+                    OnFactoryGasKFactorEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_DENSITY:
-                    OnFactoryGasDensityEvent(atDaRate);
+                    OnFactoryGasDensityEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_ZERO:
-                    OnFactoryGasZeroEvent(atDaRate);
+                    OnFactoryGasZeroEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_SPAN:
-                    OnFactoryGasSpanEvent(atDaRate);
+                    OnFactoryGasSpanEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_FULLSCALE:
-                    OnFactoryGasFullScaleEvent(atDaRate);
+                    OnFactoryGasFullScaleEvent(factoryArgs);
                     break;
                 case CMNDS.GAS_POINTS:
-                    OnFactoryGasPointsEvent(atDaRate);
+                    OnFactoryGasPointsEvent(factoryArgs);
                     break;
                 case CMNDS.CALI_FLOW_DATA:
-                    OnFactoryCaliFlowDataEvent(atDaRate);
+                    OnFactoryCaliFlowDataEvent(factoryArgs);
                     break;
                 case CMNDS.CALI_DIFF_DATA:
-                    OnFactoryCaliDiffDataEvent(atDaRate);
+                    OnFactoryCaliDiffDataEvent(factoryArgs);
                     break;
                 case CMNDS.TC_MINMAX:
-                    OnFactoryTCMinMaxEvent(atDaRate);
+                    OnFactoryTCMinMaxEvent(factoryArgs);
                     break;
                 case CMNDS.TC_TEMPERATURE:
-                    OnFactoryTCTemperatureEvent(atDaRate);
+                    OnFactoryTCTemperatureEvent(factoryArgs);
                     break;
                 case CMNDS.TC_DIFF_DELTA:
-                    OnFactoryTCDiffDeltaEvent(atDaRate);
+                    OnFactoryTCDiffDeltaEvent(factoryArgs);
                     break;
                 case CMNDS.TC_SPAN_MODIFIER:
-                    OnFactoryTCSpanModifierEvent(atDaRate);
+                    OnFactoryTCSpanModifierEvent(factoryArgs);
                     break;
                 case CMNDS.TC_TOTAL_BV:
-                    OnFactoryTCTotalBVEvent(atDaRate);
+                    OnFactoryTCTotalBVEvent(factoryArgs);
                     break;
                 case CMNDS.P_CONTROL:
-                    OnFactoryP_ControlEvent(atDaRate);
+                    OnFactoryP_ControlEvent(factoryArgs);
                     break;
                 case CMNDS.I_CONTROL:
-                    OnFactoryI_ControlEvent(atDaRate);
+                    OnFactoryI_ControlEvent(factoryArgs);
                     break;
                 case CMNDS.PREDICTOR:
-                    OnFactoryPredictorEvent(atDaRate);
+                    OnFactoryPredictorEvent(factoryArgs);
                     break;
                 case CMNDS.PERCENT_CUTOFF:
-                    OnFactoryPercentCutOffEvent(atDaRate);
+                    OnFactoryPercentCutOffEvent(factoryArgs);
                     break;
                 case CMNDS.BOX_CAR:
-                    OnFactoryBoxCarEvent(atDaRate);
+                    OnFactoryBoxCarEvent(factoryArgs);
                     break;
                 case CMNDS.MIN_PWM:
-                    OnFactoryMinPWM_Event(atDaRate);
+                    OnFactoryMinPWM_Event(factoryArgs);
                     break;
                 case CMNDS.MAX_PWM:
-                    OnFactoryMaxPWM_Event(atDaRate);
+                    OnFactoryMaxPWM_Event(factoryArgs);
                     break;
                 case CMNDS.OUT_5_ZERO:
-                    OnFactoryOut5ZeroEvent(atDaRate);
+                    OnFactoryOut5ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_1_ZERO:
-                    OnFactoryOut1ZeroEvent(atDaRate);
+                    OnFactoryOut1ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_10_ZERO:
-                    OnFactoryOut10ZeroEvent(atDaRate);
+                    OnFactoryOut10ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_20_ZERO:
-                    OnFactoryOut20ZeroEvent(atDaRate);
+                    OnFactoryOut20ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_4_ZERO:
-                    OnFactoryOut4ZeroEvent(atDaRate);
+                    OnFactoryOut4ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_5_SPAN:
-                    OnFactoryOut5SpanEvent(atDaRate);
+                    OnFactoryOut5SpanEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_10_SPAN:
-                    OnFactoryOut10SpanEvent(atDaRate);
+                    OnFactoryOut10SpanEvent(factoryArgs);
                     break;
                 case CMNDS.OUT_20_SPAN:
-                    OnFactoryOut20SpanEvent(atDaRate);
+                    OnFactoryOut20SpanEvent(factoryArgs);
                     break;
                 case CMNDS.IN_5_ZERO:
-                    OnFactoryIn5ZeroEvent(atDaRate);
+                    OnFactoryIn5ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.IN_1_ZERO:
-                    OnFactoryIn1ZeroEvent(atDaRate);
+                    OnFactoryIn1ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.IN_10_ZERO:
-                    OnFactoryIn10ZeroEvent(atDaRate);
+                    OnFactoryIn10ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.IN_20_ZERO:
-                    OnFactoryIn20ZeroEvent(atDaRate);
+                    OnFactoryIn20ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.IN_4_ZERO:
-                    OnFactoryIn4ZeroEvent(atDaRate);
+                    OnFactoryIn4ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.IN_5_SPAN:
-                    OnFactoryIn5SpanEvent(atDaRate);
+                    OnFactoryIn5SpanEvent(factoryArgs);
                     break;
                 case CMNDS.IN_10_SPAN:
-                    OnFactoryIn10SpanEvent(atDaRate);
+                    OnFactoryIn10SpanEvent(factoryArgs);
                     break;
                 case CMNDS.IN_20_SPAN:
-                    OnFactoryIn20SpanEvent(atDaRate);
+                    OnFactoryIn20SpanEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_5_ZERO:
-                    OnFactoryMeasured5ZeroEvent(atDaRate);
+                    OnFactoryMeasured5ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_1_ZERO:
-                    OnFactoryMeasured1ZeroEvent(atDaRate);
+                    OnFactoryMeasured1ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_10_ZERO:
-                    OnFactoryMeasured10ZeroEvent(atDaRate);
+                    OnFactoryMeasured10ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_20_ZERO:
-                    OnFactoryMeasured20ZeroEvent(atDaRate);
+                    OnFactoryMeasured20ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_4_ZERO:
-                    OnFactoryMeasured4ZeroEvent(atDaRate);
+                    OnFactoryMeasured4ZeroEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_5_SPAN:
-                    OnFactoryMeasured5SpanEvent(atDaRate);
+                    OnFactoryMeasured5SpanEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_10_SPAN:
-                    OnFactoryMeasured10SpanEvent(atDaRate);
+                    OnFactoryMeasured10SpanEvent(factoryArgs);
                     break;
                 case CMNDS.MEASURED_20_SPAN:
-                    OnFactoryMeasured20SpanEvent(atDaRate);
+                    OnFactoryMeasured20SpanEvent(factoryArgs);
                     break;
                 default:
                     // Inner headers with no case here go to ErrorEvent carrying the unwrapped
                     // header and data, not the outer "Fctr" message.
-                    OnErrorEvent(atDaRate);
+                    OnErrorEvent(factoryArgs);
                     break;
             }
         }
@@ -1009,8 +1007,8 @@ namespace FentaVia.MF232Comm
                 // A new argument object is built so the translated index is what GasIndexEvent
                 // subscribers receive. MessageEvent has already been handed the raw reply with the
                 // meter's own numbering.
-                MF232.MeterEventArgs atDaRate = new MF232.MeterEventArgs(e.Header, value.ToString(), e.CRC);
-                GasIndexEvent(this, atDaRate);
+                MF232.MeterEventArgs indexArgs = new MF232.MeterEventArgs(e.Header, value.ToString(), e.CRC);
+                GasIndexEvent(this, indexArgs);
             }
         }
 

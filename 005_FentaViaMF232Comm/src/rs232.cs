@@ -266,25 +266,26 @@ namespace FentaVia.MF232Comm
         /// <param name="mf232"></param>
         private static void SendQueueTimer(object mf232)
         {
-            while (((MF232)mf232).mPort.IsOpen)
+            MF232 mf = (MF232)mf232;
+            while (mf.mPort.IsOpen)
             {
                 int waitTime = 100;
                 byte[] sendMessage = null;
-                lock (((MF232)mf232).mSendQueue)
-                    if (((MF232)mf232).mSendQueue.Count > 0)
-                        sendMessage = ((MF232)mf232).mSendQueue.Dequeue();
+                lock (mf.mSendQueue)
+                    if (mf.mSendQueue.Count > 0)
+                        sendMessage = mf.mSendQueue.Dequeue();
                 if (sendMessage != null)
                 {
-                    ((MF232)mf232).mPort.Write(sendMessage, 0, sendMessage.Length);
+                    mf.mPort.Write(sendMessage, 0, sendMessage.Length);
                     try
                     {
                         // Write commands start with '!' and get 350 ms before the next send; all
                         // other commands get 100 ms.
-                        waitTime = ((sendMessage[0])==(byte)'!')? 350: 100;
+                        waitTime = (sendMessage[0] == '!') ? 350 : 100;
                     }
                     catch (System.Threading.ThreadInterruptedException)
                     {
-                        ((MF232)mf232).mSendQueue.Clear(); // clear the queue on close or abort
+                        mf.mSendQueue.Clear(); // clear the queue on close or abort
                     }
                 }
                 // Sleeps even when the queue is empty, so at most one message leaves every 100 ms.
@@ -294,28 +295,28 @@ namespace FentaVia.MF232Comm
 
         private static void ReceiveQueueTimer(object mf232)
         {
-            MF232 mSII = (MF232)mf232;
-            while (mSII.mPort.IsOpen)
+            MF232 mf = (MF232)mf232;
+            while (mf.mPort.IsOpen)
             {
 
                 // Blocks until a frame arrives; if the port closes while waiting, the loop only
                 // ends after the next signal.
-                mSII.messageEvent.WaitOne();
+                mf.messageEvent.WaitOne();
 
-                while (mSII.mReceiveQueue.Count > 0)
+                while (mf.mReceiveQueue.Count > 0)
                 {
-                    lock (mSII.mReceiveQueue) mSII.queuedMessage = mSII.mReceiveQueue.Dequeue();
-                    mSII.mMeterEventArgs = mSII.ParseMessage(mSII.queuedMessage);
+                    lock (mf.mReceiveQueue) mf.queuedMessage = mf.mReceiveQueue.Dequeue();
+                    mf.mMeterEventArgs = mf.ParseMessage(mf.queuedMessage);
 
                     // update header, data, CRC properties
-                    mSII.mHeader = mSII.mMeterEventArgs.Header;                    
-                    mSII.mData = mSII.mMeterEventArgs.Data;
-                    mSII.mCRC = mSII.mMeterEventArgs.CRC;
+                    mf.mHeader = mf.mMeterEventArgs.Header;                    
+                    mf.mData = mf.mMeterEventArgs.Data;
+                    mf.mCRC = mf.mMeterEventArgs.CRC;
 
                     // Set before the event handlers run, so a waiter may read Header, Data and CRC
                     // before the handlers have finished.
-                    mSII.queuedReceivedEvent.Set();
-                    mSII.OnMessageReceivedEvent(mSII.mMeterEventArgs);
+                    mf.queuedReceivedEvent.Set();
+                    mf.OnMessageReceivedEvent(mf.mMeterEventArgs);
                 }               
             }
         }
@@ -336,8 +337,7 @@ namespace FentaVia.MF232Comm
             {
                 responseCRC[0] = 0;
                 responseCRC[1] = 0;
-                MeterEventArgs result = new MeterEventArgs("ERRR", "", responseCRC);
-                return result; ;
+                return new MeterEventArgs("ERRR", "", responseCRC);
             }
             // The last two bytes are the CRC, so the checksum covers only header and data; a
             // message under 6 bytes cannot hold a 4-character header plus the CRC and is reported
@@ -365,8 +365,7 @@ namespace FentaVia.MF232Comm
                 responseCRC[0] = 0;
                 responseCRC[1] = 0;
             }
-            MeterEventArgs result2 = new MeterEventArgs(response, data, responseCRC);
-            return result2;            
+            return new MeterEventArgs(response, data, responseCRC);
         }
 
         /// <summary>
@@ -395,7 +394,7 @@ namespace FentaVia.MF232Comm
             //fix any problem characters - we don't allow these in the CRC
             if ((crc & 0xFF00) == 0x0D00)
             {
-                crc += (uint)0x100;
+                crc += 0x100;
             }
             if ((crc & 0x00FF) == 0x0D)
             {
@@ -405,7 +404,7 @@ namespace FentaVia.MF232Comm
             // on 0x0D.
             if ((crc & 0xFF00) == 0x0000)
             {
-                crc += (uint)0x100;
+                crc += 0x100;
             }
             if ((crc & 0x00FF) == 0x00)
             {
@@ -422,9 +421,7 @@ namespace FentaVia.MF232Comm
         /// <returns></returns>
         public uint GetCRC(string text)
         {
-            byte[] mArray = new byte[text.Length];
-            mArray = AE.GetBytes(text);
-            return CalcCRC(mArray);
+            return CalcCRC(AE.GetBytes(text));
         }
 
 

@@ -300,8 +300,8 @@ namespace Factory{
 
         private void tuneToolStripMenuItem_Click(object sender, EventArgs e){
             try{
-                FactoryTune timeWindow = new FactoryTune(meter);
-                timeWindow.Show();
+                FactoryTune tuneWindow = new FactoryTune(meter);
+                tuneWindow.Show();
 
             }catch(Exception){
             }

@@ -747,46 +747,39 @@ namespace Factory
             // remainder is dropped: a reading of 35000 shows as 2187. Convert.ToInt32 throws on
             // text that is not a whole number and returns 0 for a null string; the throw happens
             // on whatever thread raised the event.
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacZero05Box, lString);
+            SetFactoryUserText(dacZero05Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
         }
 
         private void meter_FactoryOut5SpanEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacSpan05Box, lString);
+            SetFactoryUserText(dacSpan05Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
         }
 
         private void meter_FactoryOut4ZeroEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacZero420Box, lString);
+            SetFactoryUserText(dacZero420Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
  
         }
 
         private void meter_FactoryOut20ZeroEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacZero020Box, lString);
+            SetFactoryUserText(dacZero020Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
         }
 
         private void meter_FactoryOut20SpanEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacSpan020Box, lString);
+            SetFactoryUserText(dacSpan020Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
 
         }
 
         private void meter_FactoryOut1ZeroEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacZero15Box, lString);
+            SetFactoryUserText(dacZero15Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
         }
 
         private void meter_FactoryOut10ZeroEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacZero010Box, lString);
+            SetFactoryUserText(dacZero010Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
         }
 
         /// <summary>
@@ -796,8 +789,7 @@ namespace Factory
         /// </summary>
         private void meter_FactoryOut10SpanEvent(object sender, MF232.MeterEventArgs e)
         {
-            string lString = (Convert.ToInt32(e.Data) / dacFactor).ToString();
-            SetFactoryUserText(dacSpan010Box, lString);
+            SetFactoryUserText(dacSpan010Box, (Convert.ToInt32(e.Data) / dacFactor).ToString());
         }
 
         // Thread safe update ----------------------------

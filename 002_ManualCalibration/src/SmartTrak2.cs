@@ -275,10 +275,8 @@ namespace Manual_Calibration
         /// </summary>
         public bool IsFloatDigit(Char cf)
         {
-            bool check = Char.IsDigit(cf) || Char.IsControl(cf) || (cf == '.') || (cf == '+') || (cf == '-')
+            return Char.IsDigit(cf) || Char.IsControl(cf) || (cf == '.') || (cf == '+') || (cf == '-')
                 || (cf == ',');
-
-            return check;
 
         }
 
@@ -373,9 +371,6 @@ namespace Manual_Calibration
             // GasNameEvent overwrites User.GasName for every gas, so it is re-derived here from
             // the selected index before MeterSettings reads it.
             mp.User.GasName = mp.Cali.GasName[Convert.ToInt32(mp.User.GasNameIndex)];
-            string type = mp.ID.Type;
-            string version = mp.ID.Version;
-    
             MeterSettings meterSettings = new MeterSettings(meter,mp);
             meterSettings.Show();
         }
@@ -596,7 +591,7 @@ namespace Manual_Calibration
 
         void meter_Measured5ZeroEvent(object sender, MF232.MeterEventArgs e)
         {
-            mp.Analog.MeasuredFiveZero = e.Data;;
+            mp.Analog.MeasuredFiveZero = e.Data;
         }
 
         void meter_In20SpanEvent(object sender, MF232.MeterEventArgs e)
@@ -646,20 +641,20 @@ namespace Manual_Calibration
             // addressed.
             mp.Cali.GasIndex = e.Data.Substring(0, 1);
 
-            int wr = Convert.ToInt32(e.Data.Substring(0, 1));
-            int pt = Convert.ToInt32(e.Data.Substring(1, 1));
+            int gasIndex = Convert.ToInt32(e.Data.Substring(0, 1));
+            int pointIndex = Convert.ToInt32(e.Data.Substring(1, 1));
 
-            mp.Cali.Flow[wr, pt] = e.Data.Substring(2);
+            mp.Cali.Flow[gasIndex, pointIndex] = e.Data.Substring(2);
         }
 
         void meter_CaliDiffDataEvent(object sender, MF232.MeterEventArgs e)
         {
             mp.Cali.GasIndex = e.Data.Substring(0, 1);
 
-            int wr = Convert.ToInt32(e.Data.Substring(0, 1));
-            int pt = Convert.ToInt32(e.Data.Substring(1, 1));
+            int gasIndex = Convert.ToInt32(e.Data.Substring(0, 1));
+            int pointIndex = Convert.ToInt32(e.Data.Substring(1, 1));
 
-            mp.Cali.Diff[wr, pt] = e.Data.Substring(2);
+            mp.Cali.Diff[gasIndex, pointIndex] = e.Data.Substring(2);
 
         }
 
@@ -757,16 +752,16 @@ namespace Manual_Calibration
         void meter_GasNameEvent(object sender, MF232.MeterEventArgs e)
         {
             string gasName;
-            int wr = Convert.ToInt32(e.Data.Substring(0, 1));
+            int gasIndex = Convert.ToInt32(e.Data.Substring(0, 1));
             gasName = e.Data.Substring(1);
 
              mp.Cali.GasIndex = e.Data.Substring(0, 1);
              mp.User.GasName = gasName;
-             mp.Cali.GasName[wr] = gasName;
+             mp.Cali.GasName[gasIndex] = gasName;
 
-             if (wr >= 0 && wr <= 9)
+             if (gasIndex >= 0 && gasIndex <= 9)
              {
-                SetGasName(wr, gasName); 
+                SetGasName(gasIndex, gasName); 
              }
         }
 
@@ -1109,8 +1104,7 @@ namespace Manual_Calibration
         /// </summary>
         void meter_FlowSetpointDacEvent(object sender, MF232.MeterEventArgs e)
         {
-            string temp = e.Data;
-            string[] parts = temp.Split(',');
+            string[] parts = e.Data.Split(',');
 
             mp.User.Flow = parts[0];
             mp.User.Setpoint = parts[1];
@@ -1132,8 +1126,7 @@ namespace Manual_Calibration
         }
         void meter_FlowSetpointEvent(object sender, MF232.MeterEventArgs e)
         {
-            string temp = e.Data;
-            string[] parts = temp.Split(',');
+            string[] parts = e.Data.Split(',');
 
             mp.User.Flow = parts[0];
             mp.User.Setpoint = parts[1];
@@ -1188,8 +1181,7 @@ namespace Manual_Calibration
         /// </summary>
         void meter_TotalDiffMaEvent(object sender, MF232.MeterEventArgs e)
         {
-            string temp = e.Data;
-            string[] parts = temp.Split(',');
+            string[] parts = e.Data.Split(',');
 
             SetValveDacDisplay(parts[3]);           
         }

@@ -1,4 +1,4 @@
-// Stand-in for System.IO.Ports.SerialPort, compiled into the meter link (005) only when not
+// Stand-in for System.IO.Ports.SerialPort, compiled into the meter link only when not
 // building on Windows: Mono's SerialPort cannot serve MF232 (ReceivedBytesThreshold throws,
 // DataReceived is never raised). It holds only the members MF232 calls. The port name is
 // "host:port" of the meter stand-in (stubs/MeterStandIn); Open connects to it over TCP.
